@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class GameManagerNoAR : MonoBehaviour
+{
+    public bool initial;
+    public bool endTime;
+}
