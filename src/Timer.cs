@@ -42,8 +42,7 @@ public class Timer : MonoBehaviour
 
                 TimeSpan timeSpan = TimeSpan.FromSeconds(timer);
 
-                // TimeSpan.Minutes drops whole hours, so 3725 seconds shows as 02:05.
-                timerFormatted = string.Format("{0:D2}:{1:D2}", timeSpan.Minutes, timeSpan.Seconds);
+                timerFormatted = string.Format("{0:D2}:{1:D2}", (int)timeSpan.TotalMinutes, timeSpan.Seconds);
 
                 Tiempo.text = string.Empty + timerFormatted;
 
