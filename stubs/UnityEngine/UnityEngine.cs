@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine, which cannot run here: only the members that the game's scripts, the example and the tests call, each keeping what it is told.
+// Stand-in for the Unity engine: only the members that the scripts, the example and the tests call.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -43,7 +43,7 @@ namespace UnityEngine
         {
             foreach (Component component in components)
             {
-                MethodInfo method = component.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, Type.EmptyTypes);
+                MethodInfo method = component.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
                 method?.Invoke(component, null);
             }
         }
@@ -145,7 +145,6 @@ namespace UnityEngine
         }
     }
 
-    [AttributeUsage(AttributeTargets.Class)]
     public class RequireComponent : Attribute
     {
         public RequireComponent(Type requiredComponent)
