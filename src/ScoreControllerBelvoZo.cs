@@ -15,7 +15,7 @@ public class ScoreControllerBelvoZo : MonoBehaviour
     void Update()
     {
         // Rewritten every frame, so direct changes to score also appear on screen.
-        scoreText.text = string.Empty + score;
+        scoreText.text = score.ToString();
     }
 
     public void AgregarPuntos(int puntos)

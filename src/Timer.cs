@@ -44,7 +44,7 @@ public class Timer : MonoBehaviour
 
                 timerFormatted = string.Format("{0:D2}:{1:D2}", (int)timeSpan.TotalMinutes, timeSpan.Seconds);
 
-                Tiempo.text = string.Empty + timerFormatted;
+                Tiempo.text = timerFormatted;
 
             }
             else
